@@ -86,7 +86,7 @@ public class mtest : MonoBehaviour {
 			}
 			if(no.GetScreenRect().Contains(Input.mousePosition))
 			{
-				Debug.Log(" yes");
+				Debug.Log(" no");
 				SoundController.Static.PlayClickSound();
 				exitgroup.gameObject.SetActive(false);
 				

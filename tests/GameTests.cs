@@ -1,0 +1,87 @@
+using UnityEngine;
+using Xunit;
+using static Program;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class GameTests
+{
+	static void Play(params string[] lines)
+	{
+		foreach (string line in lines) Run(line);
+	}
+
+	[Fact]
+	public void MenuPlayShowsCarSelectionAndKeepsScreenAwake()
+	{
+		Screen.sleepTimeout = 0;
+		Load("menu");
+		Play("tap Playbtn");
+		Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
+		Assert.True(Find("CarSelection").activeSelf);
+		Assert.False(Find("menugroup").activeSelf);
+		Assert.False(Find("BG").guiTexture.enabled);
+	}
+
+	[Fact]
+	public void MenuOpensMoreGamesAndOptionsThenIgnoresTaps()
+	{
+		Load("menu");
+		Play("tap MoreGames");
+		Assert.Equal("www.google.com", Application.openedURL);
+		Play("tap Optionsbtn");
+		Assert.True(Find("OptionsGroup").activeSelf);
+		Assert.False(Find("menugroup").activeSelf);
+		Play("tap Exitbtn");
+		Assert.False(Find("exitgroup").activeSelf);
+	}
+
+	[Fact]
+	public void ExitPromptQuitsOnlyWhileShown()
+	{
+		Load("menu");
+		Application.quit = false;
+		Play("tap yes");
+		Assert.False(Application.quit);
+		Play("tap Exitbtn");
+		Assert.True(Find("exitgroup").activeSelf);
+		Play("tap no");
+		Assert.False(Find("exitgroup").activeSelf);
+		Play("tap Exitbtn", "tap yes");
+		Assert.True(Application.quit);
+	}
+
+	[Fact]
+	public void OptionsSetSoundAndControlThenGoBack()
+	{
+		Load("menu");
+		Play("tap Optionsbtn", "tap SoundOFF");
+		Assert.Equal(0f, AudioListener.volume);
+		Assert.Equal(1f, Find("SoundON").guiTexture.color.a);
+		Play("wait 0.2");
+		Assert.Equal(0.1f, Find("SoundON").guiTexture.color.a, 4);
+		Assert.Equal(1f, Find("SoundOFF").guiTexture.color.a, 4);
+		Play("tap SoundON");
+		Assert.Equal(1f, AudioListener.volume);
+		Play("tap Button");
+		Assert.Equal(1, PlayerPrefs.GetInt("Control"));
+		Play("tap Tilt");
+		Assert.Equal(0, PlayerPrefs.GetInt("Control"));
+		Play("tap Back");
+		Assert.False(Find("OptionsGroup").activeSelf);
+		Assert.True(Find("menugroup").activeSelf);
+	}
+
+	[Fact]
+	public void TiltedCarStaysInLaneYawsRollsAndTurnsWheels()
+	{
+		Load("drive");
+		Play("tilt 1", "wait 3");
+		test1 car = Find("car").GetComponent<test1>();
+		Rigidbody body = car.rigidbody;
+		Assert.InRange(body.position.x, car.limits[1], car.limits[1] + body.velocity.x * Time.deltaTime);
+		Assert.Equal(body.velocity.x * car.tilt, body.rotation.eulerAngles.y);
+		Assert.Equal(-body.velocity.x * car.tilt / 2, car.carBody.rotation.eulerAngles.z);
+		Assert.All(car.wheelObjs, w => Assert.True(w.rotation.eulerAngles.x > 0));
+	}
+}
