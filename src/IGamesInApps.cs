@@ -22,6 +22,13 @@ public class IGamesInApps : MonoBehaviour
 	
     void Start()
     {
+		GoogleIAB.init(key);
+		GoogleIABManager.purchaseSucceededEvent += purchaseSucessEvent;
+	}
+
+	void OnDestroy()
+	{
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucessEvent;
 	}
 	
 	

@@ -84,4 +84,39 @@ public class GameTests
 		Assert.Equal(-body.velocity.x * car.tilt / 2, car.carBody.rotation.eulerAngles.z);
 		Assert.All(car.wheelObjs, w => Assert.True(w.rotation.eulerAngles.x > 0));
 	}
+
+	[Fact]
+	public void LockOpensOnlyWithFiveThousandCoinsAndBalanceOutlivesReload()
+	{
+		PlayerPrefs.ints.Clear();
+		Load("menu");
+		Play("tap Playbtn", "tap carLock1");
+		Assert.True(Find("carLock1").activeSelf);
+		Assert.Equal(0, TotalCoins.staticInstance.totalCoins);
+		GoogleIABManager.TestPurchase("coins10000");
+		Play("tap carLock1");
+		Assert.False(Find("carLock1").activeSelf);
+		Assert.Equal(5000, TotalCoins.staticInstance.totalCoins);
+		Load("menu");
+		Assert.Equal(5000, TotalCoins.staticInstance.totalCoins);
+	}
+
+	[Fact]
+	public void PurchasesCreditTheirPackOnceAfterReload()
+	{
+		PlayerPrefs.ints.Clear();
+		Load("menu");
+		string[] skus = Find("IGamesInApps").GetComponent<IGamesInApps>().allSkus;
+		int[] totals = { 2000, 12000, 37000 };
+		for (int i = 0; i < 3; i++)
+		{
+			GoogleIABManager.TestPurchase(skus[i]);
+			Assert.Equal(totals[i], TotalCoins.staticInstance.totalCoins);
+		}
+		GoogleIABManager.TestPurchase("unknown");
+		Assert.Equal(37000, TotalCoins.staticInstance.totalCoins);
+		Load("menu");
+		GoogleIABManager.TestPurchase(skus[0]);
+		Assert.Equal(39000, TotalCoins.staticInstance.totalCoins);
+	}
 }
