@@ -13,6 +13,11 @@ public class Mainmenu : MonoBehaviour
         GuiTextureSizer(Play, 198f, 125f);
     }
 	
+	void Update()
+	{
+		InputActions();
+	}
+
 	 void InputActions()
     {
         if (Input.GetMouseButtonDown(0))

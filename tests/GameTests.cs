@@ -119,4 +119,13 @@ public class GameTests
 		GoogleIABManager.TestPurchase(skus[0]);
 		Assert.Equal(39000, TotalCoins.staticInstance.totalCoins);
 	}
+
+	[Fact]
+	public void MainmenuPlayShowsCarSelectionAndKeepsMenu()
+	{
+		Load("mainmenu");
+		Play("tap Play");
+		Assert.True(Find("CarSelection").activeSelf);
+		Assert.True(Find("Play").activeInHierarchy && Find("Play").guiTexture.enabled);
+	}
 }
