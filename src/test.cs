@@ -7,6 +7,7 @@ public class test : MonoBehaviour
 	
 	void Start () {
 		GuiTextureSizer(Play_btn,212,122);
+		MenuIn();
 	}
 	private void TitleTween(){
 	}
@@ -18,6 +19,7 @@ public class test : MonoBehaviour
 	
 	void GuiTextureSizer (GUITexture guitextureName, float textureWidth, float textureHeight)
 	{
+		guitextureName.pixelInset = new Rect(0, 0, Screen.width * (textureWidth/GUIPageWidth), Screen.height * (textureHeight/GUIPageHeight));
 	}
 	void Update () {
 if (Input.GetMouseButtonDown(0)) {
@@ -52,6 +54,7 @@ void LoadOnStore() {
 		if(Play_btn.GetScreenRect().Contains(position))
 		{
 			print ("play");
+			LoadOnPlay();
 		}
 	}
 	void MenuIn(){

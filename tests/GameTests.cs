@@ -128,4 +128,18 @@ public class GameTests
 		Assert.True(Find("CarSelection").activeSelf);
 		Assert.True(Find("Play").activeInHierarchy && Find("Play").guiTexture.enabled);
 	}
+
+	[Fact]
+	public void TitlePlayIsSizedSlidesInAndAsksForLoading()
+	{
+		Load("title");
+		Play("wait 2.5");
+		GUITexture play = Find("Play_btn").guiTexture;
+		Assert.Equal(Screen.width * 212 / 800f, play.pixelInset.width, 3);
+		Assert.Equal(Screen.height * 122 / 1280f, play.pixelInset.height, 3);
+		Assert.Equal(0.08f, play.transform.position.y, 4);
+		Play("tap Play_btn");
+		Assert.Equal("Loading", Application.levelAsked);
+		Assert.Same(play.gameObject, Find("Play_btn"));
+	}
 }
