@@ -3,6 +3,7 @@ using UnityEngine;
 public class tweeneffect : MonoBehaviour {
 	private Vector3 startPos;
 	void Start () {
+		startPos = transform.localPosition;
 	}
 	
 	void Update () {

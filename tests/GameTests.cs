@@ -86,6 +86,17 @@ public class GameTests
 	}
 
 	[Fact]
+	public void PlustenEasesBackToWhereItStarted()
+	{
+		Load("drive");
+		Transform plus = Find("Plusten").transform;
+		Vector3 start = new Vector3(0, 2, 0);
+		plus.localPosition = new Vector3(1, 5, 0);
+		Play("wait 0.5");
+		Assert.Equal(start, plus.localPosition);
+	}
+
+	[Fact]
 	public void LockOpensOnlyWithFiveThousandCoinsAndBalanceOutlivesReload()
 	{
 		PlayerPrefs.ints.Clear();
