@@ -13,7 +13,7 @@ public static class Program
 		while (!Application.quit && (line = Console.ReadLine()) != null) Run(line);
 	}
 
-	public static void Load(string scene)
+	static Program()
 	{
 		Screen.width = 1080;
 		Screen.height = 1920;
@@ -21,6 +21,10 @@ public static class Program
 		Application.levels["mainmenu"] = MainmenuScene;
 		Application.levels["title"] = TitleScene;
 		Application.levels["drive"] = DriveScene;
+	}
+
+	public static void Load(string scene)
+	{
 		Application.LoadLevel(scene);
 		Engine.Frame();
 	}
