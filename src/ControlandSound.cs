@@ -31,7 +31,7 @@ public class ControlandSound : MonoBehaviour
 	
 	void  Start () 
 	{
-		PlayerPrefs.SetInt("Control",0);
+		PlayerPrefs.SetInt("Control",PlayerPrefs.GetInt("Control"));
 		
 		GuiTextureSizer(OptionsBG, 750f, 527f);
 		GuiTextureSizer(SoundON, 162f, 63f);

@@ -54,8 +54,10 @@ public class GameTests
 	[Fact]
 	public void OptionsSetSoundAndControlThenGoBack()
 	{
+		PlayerPrefs.SetInt("Control", 1);
 		Load("menu");
 		Play("tap Optionsbtn", "tap SoundOFF");
+		Assert.Equal(1, PlayerPrefs.GetInt("Control"));
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.Equal(1f, Find("SoundON").guiTexture.color.a);
 		Play("wait 0.2");
@@ -63,10 +65,10 @@ public class GameTests
 		Assert.Equal(1f, Find("SoundOFF").guiTexture.color.a, 4);
 		Play("tap SoundON");
 		Assert.Equal(1f, AudioListener.volume);
-		Play("tap Button");
-		Assert.Equal(1, PlayerPrefs.GetInt("Control"));
 		Play("tap Tilt");
 		Assert.Equal(0, PlayerPrefs.GetInt("Control"));
+		Play("tap Button");
+		Assert.Equal(1, PlayerPrefs.GetInt("Control"));
 		Play("tap Back");
 		Assert.False(Find("OptionsGroup").activeSelf);
 		Assert.True(Find("menugroup").activeSelf);
