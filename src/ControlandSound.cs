@@ -40,9 +40,6 @@ public class ControlandSound : MonoBehaviour
 		GuiTextureSizer(Button, 162f, 63f);
 		GuiTextureSizer(Back, 162f, 63f);
 	
-		float X = 0;
-		float Y = 0;
-		
 		GuiTextureSizer (bg2, 800, 1280);
 		
 		allTextures = transform.GetComponentsInChildren<GUITexture>();

@@ -26,7 +26,6 @@ public class test1 : MonoBehaviour {
 
 	void FixedUpdate () {
 		thisPosition = thisTrans.position;
-		var distanceToNormal = Mathf.Abs(thisPosition.x / 3);
 		
 		
 		foreach (Transform theWheel in wheelObjs) {
