@@ -40,7 +40,7 @@ public class ControlandSound : MonoBehaviour
 		GuiTextureSizer(Button, 162f, 63f);
 		GuiTextureSizer(Back, 162f, 63f);
 	
-		GuiTextureSizer (bg2, 800, 1280);
+		GuiTextureSizer (bg2, buildTexPageWidth, buildTexPageHeight);
 		
 		allTextures = transform.GetComponentsInChildren<GUITexture>();
         for (int i = 0; i < allTextures.Length; i++)

@@ -35,8 +35,8 @@ public class mtest : MonoBehaviour {
 		GuiTextureSizer(MoreGames,199 , 125);
 		GuiTextureSizer(Optionsbtn,199 , 125);
 		GuiTextureSizer(Exitbtn,199 , 125);
-		GuiTextureSizer(BG,800 , 1280);
-		GuiTextureSizer(exit,800 , 1280);
+		GuiTextureSizer(BG,buildTexPageWidth , buildTexPageHeight);
+		GuiTextureSizer(exit,buildTexPageWidth , buildTexPageHeight);
 		GuiTextureSizer(yes,162 , 63);
 		GuiTextureSizer(no,162 , 63);
 		allTextures = transform.GetComponentsInChildren<GUITexture>();
